@@ -239,7 +239,7 @@ namespace LandaRel
             // GetPathRoot runs before the empty check, so a null or invalid path goes straight to
             // the framework call.
             string root = Path.GetPathRoot(path);
-            return !string.IsNullOrEmpty(path) && path.StartsWith(root);
+            return !string.IsNullOrEmpty(root) && path.StartsWith(root);
         }
 
         /// <summary>

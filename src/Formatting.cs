@@ -100,7 +100,7 @@ namespace LandaRel
         public static string GetString(byte[] bytes)
         {
             char[] chars = new char[bytes.Length/sizeof (char)];
-            Buffer.BlockCopy(bytes, 0, chars, 0, bytes.Length);
+            Buffer.BlockCopy(bytes, 0, chars, 0, chars.Length*sizeof (char));
             return new String(chars);
         }
     }

@@ -114,6 +114,7 @@ namespace LandaRel.Tests
             Assert.Null(FileOperation.GetPathRoot(null));
 
             Assert.True(FileOperation.IsPathRooted(path));
+            Assert.False(FileOperation.IsPathRooted("a" + Sep + "b"));
             Assert.False(FileOperation.IsPathRooted(null));
             Assert.False(FileOperation.IsPathRooted(""));
 
@@ -175,6 +176,7 @@ namespace LandaRel.Tests
 
             Assert.Equal(new byte[] { 65, 0, 98, 0 }, Formatting.GetBytes("Ab"));
             Assert.Equal("Ab", Formatting.GetString(Formatting.GetBytes("Ab")));
+            Assert.Equal("A", Formatting.GetString(new byte[] { 65, 0, 66 }));
 
             Assert.Equal(-123456, Formatting.ByteArrayToInt(Formatting.IntToByteArray(-123456)));
             byte[] withExtra = { 1, 0, 0, 0, 255 };
