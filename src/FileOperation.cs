@@ -214,13 +214,13 @@ namespace LandaRel
             }
 
             string root = Path.GetPathRoot(path);
-            // A path with no root gives an empty root, and every string starts with an empty
-            // string, so this branch takes nearly every input.
-            if (path.StartsWith(root))
+            if (!string.IsNullOrEmpty(root) && path.StartsWith(root))
             {
                 return path;
             }
 
+            // A relative path takes the root of the working directory.
+            root = Path.GetPathRoot(Directory.GetCurrentDirectory());
             if (path.StartsWith(PathSeparator.ToString()))
             {
                 return root + path.Substring(1);
@@ -341,8 +341,8 @@ namespace LandaRel
             }
 
             // Folds any run of two or more backslashes into one, so "a\" joined with "b" gives
-            // "a\b". This also shortens a leading "\\" in UNC paths.
-            return Regex.Replace(path, @"\\{2,}", @"\");
+            // "a\b". A leading "\\" of a UNC path is kept.
+            return Regex.Replace(path, @"(?<!^)\\{2,}", @"\");
         }
 
         public static string ToDirectoryPath(string path)
@@ -364,15 +364,17 @@ namespace LandaRel
         }
 
         /// <summary>
-        /// Returns 0 on success and 2 on any exception. The writer is closed only on success.
+        /// Returns 0 on success and 2 on any exception. The writer is closed either way.
         /// </summary>
         public static int WriteToFile(string fileName, string contents)
         {
             try
             {
-                var fileHandle = new StreamWriter(fileName);
-                fileHandle.Write(contents);
-                fileHandle.Close();
+                using (var fileHandle = new StreamWriter(fileName))
+                {
+                    fileHandle.Write(contents);
+                    fileHandle.Close();
+                }
             }
             catch (Exception)
             {

@@ -146,11 +146,14 @@ namespace LandaRel.Tests
             Assert.Equal("a" + Sep + "b", FileOperation.Combine(new[] { "a", null, "", "b" }));
             Assert.Null(FileOperation.Combine(new string[0]));
             Assert.Null(FileOperation.Combine(null));
+            Assert.Equal(@"\\srv\share" + Sep + "a", FileOperation.Combine(new[] { @"\\srv\share", "a" }));
 
             Assert.Equal("a" + Sep, FileOperation.ToDirectoryPath("a"));
             Assert.Equal("a" + Sep, FileOperation.ToDirectoryPath("a" + Sep));
 
-            Assert.Equal("a" + Sep + "b", FileOperation.GetFullPath("a" + Sep + "b"));
+            string workingRoot = Path.GetPathRoot(Directory.GetCurrentDirectory());
+            Assert.Equal(workingRoot + "a" + Sep + "b", FileOperation.GetFullPath("a" + Sep + "b"));
+            Assert.Equal(parent + "b", FileOperation.GetFullPath(parent + "b"));
             Assert.Null(FileOperation.GetFullPath(null));
         }
 
