@@ -213,14 +213,13 @@ namespace LandaRel
                 return null;
             }
 
-            string root = Path.GetPathRoot(path);
-            if (!string.IsNullOrEmpty(root) && path.StartsWith(root))
+            if (IsPathRooted(path))
             {
                 return path;
             }
 
             // A relative path takes the root of the working directory.
-            root = Path.GetPathRoot(Directory.GetCurrentDirectory());
+            string root = Path.GetPathRoot(Directory.GetCurrentDirectory());
             if (path.StartsWith(PathSeparator.ToString()))
             {
                 return root + path.Substring(1);
