@@ -33,23 +33,22 @@ namespace LandaRel
         /// </summary>
         public static int GetFileCntInCurDir(string sDir, string sMask, bool bEnbSubDir)
         {
-            int iStart;
+            int iCnt;
 
             if (bEnbSubDir)
             {
-                iStart = Directory.GetFiles(sDir, sMask, SearchOption.AllDirectories).Length;
+                iCnt = Directory.GetFiles(sDir, sMask, SearchOption.AllDirectories).Length;
             }
             else
             {
-                iStart = Directory.GetFiles(sDir, sMask, SearchOption.TopDirectoryOnly).Length;
+                iCnt = Directory.GetFiles(sDir, sMask, SearchOption.TopDirectoryOnly).Length;
             }
-            return iStart;
+            return iCnt;
         }
 
         public static int GetFileCntInAllDir(string sDir, string sMask)
         {
-            int iStart = Directory.GetFiles(sDir, sMask, SearchOption.AllDirectories).Length;
-            return iStart;
+            return Directory.GetFiles(sDir, sMask, SearchOption.AllDirectories).Length;
         }
 
         /// <summary>
