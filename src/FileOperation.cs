@@ -14,14 +14,12 @@ namespace LandaRel
             // Element zero of the command line is the executable path, so this gives the folder
             // the program runs from, not the working directory.
             string executablePath = Environment.GetCommandLineArgs()[0];
-            string installPath = Path.GetDirectoryName(executablePath);
-            return installPath;
+            return Path.GetDirectoryName(executablePath);
         }
 
         public static void CreateIfMissing(string path)
         {
-            bool folderExists = Directory.Exists(path);
-            if (!folderExists)
+            if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
             }
@@ -85,8 +83,7 @@ namespace LandaRel
         public static void FileWriteString(FileStream Infile, string sText)
         {
             byte[] Bytes = Formatting.GetBytes(sText);
-            int iTextLen = sText.Length*2;
-            Infile.Write(Bytes, 0, iTextLen);
+            Infile.Write(Bytes, 0, sText.Length*2);
         }
 
         /// <summary>
@@ -96,8 +93,7 @@ namespace LandaRel
         public static void FileWriteASCIIString(FileStream Infile, string sText)
         {
             byte[] Bytes = Encoding.ASCII.GetBytes(sText);
-            int iTextLen = sText.Length;
-            Infile.Write(Bytes, 0, iTextLen);
+            Infile.Write(Bytes, 0, sText.Length);
         }
 
         /// <summary>
@@ -106,9 +102,8 @@ namespace LandaRel
         /// </summary>
         public static void FileWriteUTF8String(FileStream Infile, string sText)
         {
-            byte[] Bytes = System.Text.Encoding.UTF8.GetBytes(sText);
-            int iTextLen = Bytes.Length;
-            Infile.Write(Bytes, 0, iTextLen);
+            byte[] Bytes = Encoding.UTF8.GetBytes(sText);
+            Infile.Write(Bytes, 0, Bytes.Length);
         }
 
         public static void FileWriteByteArray(FileStream Infile, byte[] lpBuf, int nCount)
