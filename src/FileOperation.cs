@@ -366,7 +366,6 @@ namespace LandaRel
                 using (var fileHandle = new StreamWriter(fileName))
                 {
                     fileHandle.Write(contents);
-                    fileHandle.Close();
                 }
             }
             catch (Exception)
